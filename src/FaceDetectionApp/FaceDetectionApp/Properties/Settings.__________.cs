@@ -1,0 +1,12 @@
+namespace FaceDetectionApp.Properties;
+
+[global::System.CodeDom.Compiler.GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "17.6.0.0")]
+internal sealed class Settings : global::System.Configuration.ApplicationSettingsBase
+{
+    private static Settings defaultInstance = ((Settings)(global::System.Configuration.SettingsBase.Synchronized(new Settings())));
+    public static Settings GetInstance()
+    {
+        Settings instance = defaultInstance;
+        return instance;
+    }
+}

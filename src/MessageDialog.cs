@@ -1,0 +1,47 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+internal sealed partial class MessageDialog : Form
+{
+    public MessageDialog(string message, string caption) :
+        this(message, caption, MessageBoxButtons.OK)
+    { }
+
+    public MessageDialog(string message, string caption, MessageBoxButtons buttons) :
+        this(message, caption, CallerVerifier.GetString(-1255821347), buttons)
+    { }
+
+    public MessageDialog(string message, string caption, string iconName, MessageBoxButtons buttons)
+    {
+        var messageLabel = new Label();
+        var iconBox = new PictureBox();
+        SuspendLayout();
+
+        iconBox.Image = (Image)LoadIcon(iconName);
+        iconBox.Location = new System.Drawing.Point(8, 8);
+        iconBox.Size = new System.Drawing.Size(48, 48);
+        iconBox.TabStop = false;
+
+        messageLabel.Location = new System.Drawing.Point(64, 24);
+        messageLabel.Size = new System.Drawing.Size(310, 114);
+        messageLabel.Text = message;
+
+        switch (buttons)
+        {
+            case MessageBoxButtons.OK: AddOkButton(); break;
+            case MessageBoxButtons.YesNo: AddYesNoButtons(); break;
+        }
+
+        AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+        ClientSize = new System.Drawing.Size(388, 197);
+        Controls.AddRange(new Control[] { messageLabel, iconBox });
+        FormBorderStyle = FormBorderStyle.FixedDialog;
+        MaximizeBox = false;
+        MinimizeBox = false;
+        Text = caption;
+        StartPosition = FormStartPosition.CenterScreen;
+        TopMost = true;
+
+        ResumeLayout(false);
+    }
+}
