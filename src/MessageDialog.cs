@@ -44,4 +44,33 @@ internal sealed partial class MessageDialog : Form
 
         ResumeLayout(false);
     }
+
+    object LoadIcon(string iconName)
+    {
+        return LocalizedResources.ResourceManager.GetObject(iconName, LocalizedResources.Culture);
+    }
+
+    void AddOkButton()
+    {
+        AcceptButton = AddButton("OK", DialogResult.OK, 300);
+    }
+
+    void AddYesNoButtons()
+    {
+        AcceptButton = AddButton("Yes", DialogResult.Yes, 219);
+        CancelButton = AddButton("No", DialogResult.No, 300);
+    }
+
+    // A button on the bottom row of the dialog, at the given left edge.
+    Button AddButton(string text, DialogResult result, int left)
+    {
+        var button = new Button();
+        button.Text = text;
+        button.DialogResult = result;
+        button.Location = new System.Drawing.Point(left, 162);
+        button.Size = new System.Drawing.Size(75, 23);
+        Controls.Add(button);
+
+        return button;
+    }
 }

@@ -10,6 +10,6 @@ internal static class Program
 
         Application.EnableVisualStyles();
         Application.SetCompatibleTextRenderingDefault(false);
-        Application.Run(new DetectorMainForm());
+        Application.Run(new DetectorSettingsForm());
     }
 }
