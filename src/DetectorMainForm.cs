@@ -146,6 +146,13 @@ public sealed partial class DetectorMainForm : Form
         pictureBox.Image = image;
     }
 
+    void DetectFaces(Bitmap bitmap)
+    {
+        var grayscale = new ImagePipeline(bitmap).ApplyGrayscale().ApplyHistogramEqualization().GetBitmap();
+        var options = DetectorOptions.Create(ScaleFactor, MinNeighbors, ScalingMode, SearchMode, Enabled);
+        detector.DetectFaces(grayscale, options).InvokeIfAny(pictureBox.Refresh).ForEach(DrawResult);
+    }
+
     void DrawResult(DetectionResult result)
     {
         PictureBoxExtensions.DrawBoundingBox(pictureBox, result.GetBounds(), Color.Red, 2f);

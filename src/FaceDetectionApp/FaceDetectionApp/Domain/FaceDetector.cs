@@ -19,7 +19,7 @@ internal sealed class FaceDetector
     {
         return bitmap == null
             ? System.Linq.Enumerable.Empty<DetectionResult>()
-            : Detect(bitmap, options).Select(rectangle => new DetectionResult(1, rectangle, "Лицо"));
+            : Detect(bitmap, options).Select(rectangle => new DetectionResult(rectangle));
     }
 
     private System.Collections.Generic.IEnumerable<System.Drawing.Rectangle> Detect(
