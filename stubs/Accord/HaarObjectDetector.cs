@@ -82,9 +82,9 @@ public sealed class HaarObjectDetector
         }
     }
 
-    static long Sum(long[] integral, int width, int x, int y, int w, int h)
+    long Sum(long[] integral, int x, int y, int w, int h)
     {
-        return integral[(y + h) * width + x + w] - integral[y * width + x + w] - integral[(y + h) * width + x] + integral[y * width + x];
+        return integral[(y + h) * integralWidth + x + w] - integral[y * integralWidth + x + w] - integral[(y + h) * integralWidth + x] + integral[y * integralWidth + x];
     }
 
     // The windows of one size that hold an object, row by row, each row's windows from left to right.
@@ -117,8 +117,8 @@ public sealed class HaarObjectDetector
     {
         int border = (int)Math.Round(scale), innerWidth = width - 2 * border, innerHeight = height - 2 * border;
         double inverseArea = 1.0 / (innerWidth * innerHeight);
-        double mean = Sum(sums, integralWidth, x + border, y + border, innerWidth, innerHeight) * inverseArea;
-        double variance = Sum(squares, integralWidth, x + border, y + border, innerWidth, innerHeight) * inverseArea - mean * mean;
+        double mean = Sum(sums, x + border, y + border, innerWidth, innerHeight) * inverseArea;
+        double variance = Sum(squares, x + border, y + border, innerWidth, innerHeight) * inverseArea - mean * mean;
         double deviation = variance > 0 ? Math.Sqrt(variance) : 1;
 
         foreach (var stage in cascade.Stages)
@@ -128,7 +128,7 @@ public sealed class HaarObjectDetector
             {
                 double feature = 0;
                 foreach (double[] rect in stump.Rects)
-                    feature += rect[4] * Sum(sums, integralWidth, x + (int)(rect[0] * scale), y + (int)(rect[1] * scale), (int)(rect[2] * scale), (int)(rect[3] * scale));
+                    feature += rect[4] * Sum(sums, x + (int)(rect[0] * scale), y + (int)(rect[1] * scale), (int)(rect[2] * scale), (int)(rect[3] * scale));
                 total += feature * inverseArea < stump.Threshold * deviation ? stump.Left : stump.Right;
             }
             if (total < stage.Threshold)
