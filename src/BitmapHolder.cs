@@ -10,9 +10,7 @@ internal sealed class BitmapHolder
 
     internal void InvokeIfLoaded(System.Action<System.Drawing.Bitmap> action)
     {
-        bool flag = bitmap == null;
-
-        if (flag)
+        if (bitmap == null)
         {
             return;
         }

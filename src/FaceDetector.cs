@@ -34,8 +34,6 @@ internal sealed class FaceDetector
         detector.MaxSize = new System.Drawing.Size(600, 600);
         detector.Suppression = 1;
 
-        System.Collections.Generic.IEnumerable<System.Drawing.Rectangle> rectangles = detector.ProcessFrame(bitmap);
-
-        return rectangles;
+        return detector.ProcessFrame(bitmap);
     }
 }

@@ -20,8 +20,7 @@ internal sealed class LocalizedResources
         {
             if (object.ReferenceEquals(resourceManager, null))
             {
-                ResourceManager manager = new ResourceManager(CallerVerifier.GetString(-1255823860), typeof(LocalizedResources).Assembly);
-                resourceManager = manager;
+                resourceManager = new ResourceManager(CallerVerifier.GetString(-1255823860), typeof(LocalizedResources).Assembly);
             }
 
             return resourceManager;

@@ -6,7 +6,6 @@ internal sealed class Settings : global::System.Configuration.ApplicationSetting
     private static Settings defaultInstance = ((Settings)(global::System.Configuration.SettingsBase.Synchronized(new Settings())));
     public static Settings GetInstance()
     {
-        Settings instance = defaultInstance;
-        return instance;
+        return defaultInstance;
     }
 }
