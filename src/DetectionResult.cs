@@ -9,6 +9,6 @@ internal sealed class DetectionResult
 
     public override string ToString()
     {
-        return string.Format(CallerVerifier.GetString(-1255823150), bounds.X, bounds.Y, bounds.Width, bounds.Height);
+        return string.Format(StringTable.GetString(-1255823150), bounds.X, bounds.Y, bounds.Width, bounds.Height);
     }
 }

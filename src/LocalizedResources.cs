@@ -20,7 +20,7 @@ internal sealed class LocalizedResources
         {
             if (object.ReferenceEquals(resourceManager, null))
             {
-                resourceManager = new ResourceManager(CallerVerifier.GetString(-1255823860), typeof(LocalizedResources).Assembly);
+                resourceManager = new ResourceManager(StringTable.GetString(-1255823860), typeof(LocalizedResources).Assembly);
             }
 
             return resourceManager;

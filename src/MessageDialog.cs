@@ -8,7 +8,7 @@ internal sealed partial class MessageDialog : Form
     { }
 
     public MessageDialog(string message, string caption, MessageBoxButtons buttons) :
-        this(message, caption, CallerVerifier.GetString(-1255821347), buttons)
+        this(message, caption, StringTable.GetString(-1255821347), buttons)
     { }
 
     public MessageDialog(string message, string caption, string iconName, MessageBoxButtons buttons)

@@ -1,5 +1,5 @@
 // The program's string table: names, bound members and the text of the user interface.
-internal static class CallerVerifier
+internal static class StringTable
 {
     internal static string GetString(int id)
     {
